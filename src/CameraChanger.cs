@@ -1,0 +1,84 @@
+using UnityEngine;
+
+/// <summary>
+/// Cycles four cameras with one on-screen button; exactly one camera is enabled at a time, starting
+/// with mainCamera.
+/// </summary>
+public class CameraChanger : MonoBehaviour {
+
+    public GUISkin skin;
+    public Camera mainCamera;
+    public Camera rightCamera;
+    public Camera leftCamera;
+    public Camera frontCamera;
+    public int whichCamera = 1;
+    public Texture2D cameraTexture;
+
+    public float originalWidth = 640;
+    public float originalHeight = 400;
+    private Vector3 scale;
+
+    public void Start ()
+    {
+        mainCamera.camera.enabled = true;
+        frontCamera.camera.enabled = false;
+        leftCamera.camera.enabled = false;
+        rightCamera.camera.enabled = false;
+    }
+    
+    public void OnGUI()
+    {
+        GUI.skin = skin;
+        // GUI is laid out for a 640x400 canvas and scaled to the real screen; on 1280x800 both
+        // scales are 2.
+        scale.x = Screen.width / originalWidth; // calculate hor scale
+        scale.y = Screen.height / originalHeight; // calculate vert scale
+        scale.z = 1;
+        Matrix4x4 svMat = GUI.matrix; // save current matrix
+        // substitute matrix - only scale is altered from standard
+        GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
+        // place a button
+        if (GUI.Button(new Rect(1160, 20, 100, 100), cameraTexture,"Camera"))
+        {
+            // Incremented before changeView, which reads 2..5 as the view to switch to.
+            whichCamera++;
+            changeView();
+        }
+        GUI.matrix = svMat; // restore matrix
+    }
+
+    public void changeView()
+    {
+
+        var v = true;
+        // Each step fires only when the previous camera is active and the counter matches, so the
+        // chain advances one view per press.
+        if (((Camera)mainCamera.GetComponent(typeof(Camera))).enabled == v && whichCamera == 2)
+        {
+            ((Camera)mainCamera.GetComponent(typeof(Camera))).enabled = false;
+            ((Camera)frontCamera.GetComponent(typeof(Camera))).enabled = true;
+        }
+
+        if (((Camera)frontCamera.GetComponent(typeof(Camera))).enabled == v && whichCamera == 3)
+        {
+            ((Camera)frontCamera.GetComponent(typeof(Camera))).enabled = false;
+            ((Camera)leftCamera.GetComponent(typeof(Camera))).enabled = true;
+        }
+
+        if (((Camera)leftCamera.GetComponent(typeof(Camera))).enabled == v && whichCamera == 4)
+        {
+            ((Camera)leftCamera.GetComponent(typeof(Camera))).enabled = false;
+            ((Camera)rightCamera.GetComponent(typeof(Camera))).enabled = true;
+        }
+
+        if (((Camera)rightCamera.GetComponent(typeof(Camera))).enabled == v && whichCamera == 5)
+        {
+            ((Camera)rightCamera.GetComponent(typeof(Camera))).enabled = false;
+            ((Camera)mainCamera.GetComponent(typeof(Camera))).enabled = true;
+            // Wrapping back to 1 keeps the counter in step with the cycle main, front, left,
+            // right.
+            whichCamera = 1;
+            
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// Plain data holder. The constructor zeroes the vectors, while intensity and lastIndex keep the
+/// default 0.
+/// </summary>
+public class markSection
+{
+	public Vector3 pos;
+	public Vector3 normal;
+	public Vector4 tangent;
+	public Vector3 posl;
+	public Vector3 posr;
+	public float intensity;
+	public int lastIndex;
+	
+	public markSection ()
+	{
+		pos = Vector3.zero;
+		normal = Vector3.zero;
+		tangent = Vector4.zero;
+		posl = Vector3.zero;
+		posr = Vector3.zero;
+	}
+}

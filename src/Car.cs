@@ -31,7 +31,7 @@ public class Car : MonoBehaviour
 	public bool clear;
 	
 	[HideInInspector] 
-	public game gameScript;
+	public ParkingGame gameScript;
 	
 	[HideInInspector]
 	public bool pause= false;
@@ -63,7 +63,7 @@ public class Car : MonoBehaviour
         // crash.
         rigidbody.centerOfMass = new Vector3(0,-0.05f,0);
        
-    	gameScript = GameObject.FindGameObjectWithTag("game").GetComponent<game>() as game;
+    	gameScript = GameObject.FindGameObjectWithTag("game").GetComponent<ParkingGame>() as ParkingGame;
     	
         // Half brake at rest holds the car still until gas or reverse is pressed.
         backRight.brakeTorque = brakeTorque * 0.5f;

@@ -31,13 +31,13 @@ public class Car2 : MonoBehaviour
 	public bool pause = false;
 	
 	[HideInInspector] 
-	public game gameScript;
+	public ParkingGame gameScript;
 
     public void Start () 
     {
         rigidbody.centerOfMass = new Vector3(0,-0.05f,0);
        
-    	gameScript = GameObject.FindGameObjectWithTag("game").GetComponent<game>() as game;
+    	gameScript = GameObject.FindGameObjectWithTag("game").GetComponent<ParkingGame>() as ParkingGame;
     	
     }
 	

@@ -7,11 +7,11 @@ public class CarParkingSpot : MonoBehaviour
 {
     bool parked;
     
-    private game gameScript;
+    private ParkingGame gameScript;
 
     public void Start() 
     {
-        gameScript = GameObject.FindGameObjectWithTag("game").GetComponent<game>() as game;
+        gameScript = GameObject.FindGameObjectWithTag("game").GetComponent<ParkingGame>() as ParkingGame;
     }
     
     public void Update () 

@@ -8,11 +8,11 @@ public class Garage : MonoBehaviour {
     public bool parkCar;
     public bool parkTrailer;
 
-    private game gameScript;
+    private ParkingGame gameScript;
     
     public void Start()
     {
-		gameScript = GameObject.FindGameObjectWithTag("game").GetComponent<game>() as game;
+		gameScript = GameObject.FindGameObjectWithTag("game").GetComponent<ParkingGame>() as ParkingGame;
 		// A car garage never also checks the trailer.
 		if(parkCar)
 		parkTrailer = false;

@@ -11,12 +11,12 @@ public class Guide : MonoBehaviour
     private float timer = 0;
     private bool connect = false;
 	private GameObject hookObj;
-	private game gameScript;
+	private ParkingGame gameScript;
     
     
     public void Start()
     {
-	gameScript = GameObject.FindGameObjectWithTag("game").GetComponent<game>() as game;
+	gameScript = GameObject.FindGameObjectWithTag("game").GetComponent<ParkingGame>() as ParkingGame;
    
     } 
 

@@ -258,8 +258,6 @@ public class Car : MonoBehaviour
 
     public void Pauses()
     {
-    	pause = true;
-   	if(gameScript)
-	gameScript.Pause();
+    	pause = !pause;
     }
 }

@@ -123,9 +123,7 @@ public class Car2 : MonoBehaviour
 
     public void Pauses()
     {
-    	pause = true;
-   	if(gameScript)
-	gameScript.Pause();
+    	pause = !pause;
     }
 
 	public void Clear()

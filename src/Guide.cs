@@ -35,6 +35,12 @@ public class Guide : MonoBehaviour
       ConnectTrailer();
     }
         
+    void OnTriggerEnter(Collider col)
+    {
+	if(col.gameObject.tag == "hook")
+	MakeConnection();
+    }
+    
     public void MakeConnection() //called when the trigger is touched
     {
         // stop the body

@@ -32,7 +32,6 @@ public class ParkingGame : MonoBehaviour {
 	public bool carParked;
 	[HideInInspector]
 	public bool trailerParked;
-	Car2 carScript;
 	bool isTrailer;
 	
 	[HideInInspector]
@@ -60,7 +59,7 @@ public class ParkingGame : MonoBehaviour {
 	
 	void Awake(){
 	
-		carScript = GameObject.FindGameObjectWithTag("car").GetComponent<Car2>();
+		carObject = GameObject.FindGameObjectWithTag("car");
 		
 		//------------------------ save data -------------------
 		
@@ -137,7 +136,7 @@ public class ParkingGame : MonoBehaviour {
 		else if(!help)
 			help = false;
 
-		carScript.Pauses();
+		carObject.SendMessage("Pauses");
 	}
 	
 	public void OutOfTime(){
@@ -145,7 +144,7 @@ public class ParkingGame : MonoBehaviour {
 		setTimer = true;
 		runTimer = false;
 		
-		carScript.OutOfTime();
+		carObject.SendMessage("OutOfTime");
 		
 		// isAdShown is shared by timeout, crash and clear, so at most one ad shows per scene load.
 		if(!isAdShown){
@@ -181,7 +180,7 @@ public class ParkingGame : MonoBehaviour {
 		setTimer = true;
 		runTimer = false;
 		
-		carScript.Clear();
+		carObject.SendMessage("Clear");
 		
 		if(!isAdShown){
 			isAdShown = true;

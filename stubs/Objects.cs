@@ -89,8 +89,8 @@ namespace UnityEngine
 	public class Transform : Component
 	{
 		Transform parentTransform;
-		public Vector3 localPosition;
-		public Quaternion localRotation = Quaternion.identity;
+		Vector3 localPosition;
+		Quaternion localRotation = Quaternion.identity;
 
 		public Vector3 position
 		{

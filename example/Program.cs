@@ -127,9 +127,9 @@ public static class Program
 			case "show":
 				Console.WriteLine($"{o.name} at {o.transform.position} rotation {o.transform.rotation}");
 				foreach (Component c in o.components)
-					Console.WriteLine($"  {c.GetType().Name} " + string.Join(" ", c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)
+					Console.WriteLine("  " + string.Join(" ", c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)
 						.Where(f => f.FieldType.IsPrimitive || f.FieldType.Name.StartsWith("Vector"))
-						.Select(f => $"{f.Name}={f.GetValue(c)}")));
+						.Select(f => $"{f.Name}={f.GetValue(c)}").Prepend(c.GetType().Name)));
 				break;
 		}
 	}

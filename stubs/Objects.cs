@@ -66,12 +66,8 @@ namespace UnityEngine
 		public GameObject gameObject;
 		public Transform transform => gameObject.transform;
 		public Rigidbody rigidbody => gameObject.rigidbody;
-		public Collider collider => gameObject.collider;
 		public Camera camera => gameObject.camera;
-		public GUITexture guiTexture => gameObject.guiTexture;
-		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 		public Component GetComponent(Type type) => gameObject.GetComponent(type);
-		public Component GetComponent(string type) => gameObject.GetComponent(type);
 		public void SendMessage(string methodName) => gameObject.SendMessage(methodName);
 	}
 

@@ -14,8 +14,8 @@ public class CameraChanger : MonoBehaviour {
     public int whichCamera = 1;
     public Texture2D cameraTexture;
 
-    public float originalWidth = 640;
-    public float originalHeight = 400;
+    public float originalWidth = 1280;
+    public float originalHeight = 800;
     private Vector3 scale;
 
     public void Start ()
@@ -29,7 +29,7 @@ public class CameraChanger : MonoBehaviour {
     public void OnGUI()
     {
         GUI.skin = skin;
-        // GUI is laid out for a 640x400 canvas and scaled to the real screen; on 1280x800 both
+        // GUI is laid out for a 1280x800 canvas and scaled to the real screen; on 2560x1600 both
         // scales are 2.
         scale.x = Screen.width / originalWidth; // calculate hor scale
         scale.y = Screen.height / originalHeight; // calculate vert scale

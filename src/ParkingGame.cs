@@ -49,8 +49,8 @@ public class ParkingGame : MonoBehaviour {
 	Texture2D audioTexture;
 	
 	
-	public float originalWidth = 640;  // define here the original resolution
-	public float originalHeight = 400; // you used to create the GUI contents 
+	public float originalWidth = 1280;  // define here the original resolution
+	public float originalHeight = 800; // you used to create the GUI contents 
 	private Vector3 scale;
 	
 	private bool help = false;
@@ -211,7 +211,7 @@ public class ParkingGame : MonoBehaviour {
 	void OnGUI(){
 		
 		
-		// Rects are authored for originalWidth x originalHeight. A 1280x800 screen gives scale
+		// Rects are authored for originalWidth x originalHeight. A 2560x1600 screen gives scale
 		// 2,2.
 		scale.x = Screen.width / originalWidth; // calculate hor scale
         scale.y = Screen.height / originalHeight ; // calculate vert scale
@@ -230,8 +230,8 @@ public class ParkingGame : MonoBehaviour {
 		
    		//pause button. pauses the game
         if(GUI.Button(new Rect(10, 20, 100, 100), pauseTexture, "pause")){
-			// Pausing is ignored once the car has crashed, parked or run out of time.
-			if(!crashed && !carParked && !outOfTime){
+			// Pausing is ignored once the car has crashed, parked, lost its cargo or run out of time.
+			if(!crashed && !carParked && !outOfTime && !cargoLost){
 				// help doubles as the paused flag and shows the help overlay.
 				if(help){//unpause
 					help = false;
@@ -256,7 +256,7 @@ public class ParkingGame : MonoBehaviour {
 		}
 		
 		if(!crashed && !outOfTime && !cargoLost){
-			if(GUI.Button(new Rect(15, Screen.height - 130, 100, 100), audioTexture, "Audio")){
+			if(GUI.Button(new Rect(15, originalHeight - 130, 100, 100), audioTexture, "Audio")){
 				if(AudioListener.volume != 0){
 					AudioListener.volume = 0;
 					PlayerPrefs.SetInt("GameSound", 0);

@@ -78,12 +78,18 @@ namespace UnityEngine
 		public static void Label(Rect position, string text, string style) => Draw("label", style, text, null);
 		public static void Label(Rect position, Texture image, string style) => Draw("label", style, "", image);
 		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend) => Draw("texture", null, "", image);
-		public static bool Button(Rect position, string text) => Press(null, text, null);
-		public static bool Button(Rect position, Texture image, string style) => Press(style, "", image);
+		public static bool Button(Rect position, string text) => Press(position, null, text, null);
+		public static bool Button(Rect position, Texture image, string style) => Press(position, style, "", image);
 
-		static bool Press(string style, string text, Texture image)
+		/// <summary>A button that the matrix (a scale and a move, as the scripts set it) places wholly
+		/// off the screen can't be pressed.</summary>
+		static bool Press(Rect position, string style, string text, Texture image)
 		{
 			Draw("button", style, text, image);
+			float[] m = matrix.m;
+			float x = m[0] * position.x + m[3], y = m[5] * position.y + m[7];
+			if (x >= Screen.width || y >= Screen.height || x + m[0] * position.width <= 0 || y + m[5] * position.height <= 0)
+				return false;
 			if (clicked == null || clicked != (style ?? text))
 				return false;
 			clicked = null;

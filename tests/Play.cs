@@ -15,6 +15,8 @@ public abstract class Play
 		Input.keys.Clear();
 		GUI.clicked = null;
 		PlayerPrefs.SetInt("GameSound", 1);
+		Screen.width = 1280;
+		Screen.height = 800;
 	}
 
 	/// <summary>Runs the commands and returns what they printed.</summary>

@@ -17,9 +17,11 @@ public class ScreenTests : Play
 	}
 
 	[Fact]
-	public void LevelAudioButtonUnmutesAStoredMute()
+	public void LevelAudioButtonUnmutesAStoredMuteOnAScreenTallerThanTheLayout()
 	{
 		PlayerPrefs.SetInt("GameSound", 0);
+		Screen.width = 1920;
+		Screen.height = 1200;
 		string level = Do("load 1", "click Audio", "frames 2");
 		Assert.Contains("button Audio \"\" audioOn", level);
 		Assert.Equal(1, AudioListener.volume);

@@ -20,10 +20,10 @@ public class CameraChanger : MonoBehaviour {
 
     public void Start ()
     {
-        mainCamera.camera.enabled = true;
-        frontCamera.camera.enabled = false;
-        leftCamera.camera.enabled = false;
-        rightCamera.camera.enabled = false;
+        mainCamera.enabled = true;
+        frontCamera.enabled = false;
+        leftCamera.enabled = false;
+        rightCamera.enabled = false;
     }
     
     public void OnGUI()
@@ -50,31 +50,30 @@ public class CameraChanger : MonoBehaviour {
     public void changeView()
     {
 
-        var v = true;
         // Each step fires only when the previous camera is active and the counter matches, so the
         // chain advances one view per press.
-        if (((Camera)mainCamera.GetComponent(typeof(Camera))).enabled == v && whichCamera == 2)
+        if (mainCamera.enabled && whichCamera == 2)
         {
-            ((Camera)mainCamera.GetComponent(typeof(Camera))).enabled = false;
-            ((Camera)frontCamera.GetComponent(typeof(Camera))).enabled = true;
+            mainCamera.enabled = false;
+            frontCamera.enabled = true;
         }
 
-        if (((Camera)frontCamera.GetComponent(typeof(Camera))).enabled == v && whichCamera == 3)
+        if (frontCamera.enabled && whichCamera == 3)
         {
-            ((Camera)frontCamera.GetComponent(typeof(Camera))).enabled = false;
-            ((Camera)leftCamera.GetComponent(typeof(Camera))).enabled = true;
+            frontCamera.enabled = false;
+            leftCamera.enabled = true;
         }
 
-        if (((Camera)leftCamera.GetComponent(typeof(Camera))).enabled == v && whichCamera == 4)
+        if (leftCamera.enabled && whichCamera == 4)
         {
-            ((Camera)leftCamera.GetComponent(typeof(Camera))).enabled = false;
-            ((Camera)rightCamera.GetComponent(typeof(Camera))).enabled = true;
+            leftCamera.enabled = false;
+            rightCamera.enabled = true;
         }
 
-        if (((Camera)rightCamera.GetComponent(typeof(Camera))).enabled == v && whichCamera == 5)
+        if (rightCamera.enabled && whichCamera == 5)
         {
-            ((Camera)rightCamera.GetComponent(typeof(Camera))).enabled = false;
-            ((Camera)mainCamera.GetComponent(typeof(Camera))).enabled = true;
+            rightCamera.enabled = false;
+            mainCamera.enabled = true;
             // Wrapping back to 1 keeps the counter in step with the cycle main, front, left,
             // right.
             whichCamera = 1;

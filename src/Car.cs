@@ -51,10 +51,10 @@ public class Car : MonoBehaviour
 	public void Awake()
 	{
 		// These GameObjects must exist in the scene by these names, or Awake throws.
-		gasButton = GameObject.Find("gaz").guiTexture as GUITexture;
-		brakeButton = GameObject.Find("firen").guiTexture as GUITexture;
-		leftTurnButton = GameObject.Find("solyon").guiTexture as GUITexture;
-		rightTurnButton = GameObject.Find("sagyon").guiTexture as GUITexture;
+		gasButton = GameObject.Find("gaz").guiTexture;
+		brakeButton = GameObject.Find("firen").guiTexture;
+		leftTurnButton = GameObject.Find("solyon").guiTexture;
+		rightTurnButton = GameObject.Find("sagyon").guiTexture;
 	}
 	
     public void Start () 
@@ -63,7 +63,7 @@ public class Car : MonoBehaviour
         // crash.
         rigidbody.centerOfMass = new Vector3(0,-0.05f,0);
        
-    	gameScript = GameObject.FindGameObjectWithTag("game").GetComponent<ParkingGame>() as ParkingGame;
+    	gameScript = GameObject.FindGameObjectWithTag("game").GetComponent<ParkingGame>();
     	
         // Half brake at rest holds the car still until gas or reverse is pressed.
         backRight.brakeTorque = brakeTorque * 0.5f;
@@ -213,9 +213,7 @@ public class Car : MonoBehaviour
     
     void OnCollisionEnter(Collision col)
     {
-		string t;
-		t = col.gameObject.tag;
-		switch (t)
+		switch (col.gameObject.tag)
 		{
 		case "cone":
 		case "baricade":

@@ -37,7 +37,7 @@ public class Car2 : MonoBehaviour
     {
         rigidbody.centerOfMass = new Vector3(0,-0.05f,0);
        
-    	gameScript = GameObject.FindGameObjectWithTag("game").GetComponent<ParkingGame>() as ParkingGame;
+    	gameScript = GameObject.FindGameObjectWithTag("game").GetComponent<ParkingGame>();
     	
     }
 	
@@ -58,9 +58,7 @@ public class Car2 : MonoBehaviour
 
 	public void OnCollisionEnter(Collision col)
     {
-		string t;
-		t = col.gameObject.tag;
-		switch (t)
+		switch (col.gameObject.tag)
 		{
 			case "cone":
 			case "baricade":
@@ -80,9 +78,7 @@ public class Car2 : MonoBehaviour
     /// </summary>
     void OnTriggerEnter(Collider col)
     {
-		string t;
-		t = col.gameObject.tag;
-		switch (t)
+		switch (col.gameObject.tag)
 		{
 		case "water":
 		Crashed();

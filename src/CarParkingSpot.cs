@@ -11,7 +11,7 @@ public class CarParkingSpot : MonoBehaviour
 
     public void Start() 
     {
-        gameScript = GameObject.FindGameObjectWithTag("game").GetComponent<ParkingGame>() as ParkingGame;
+        gameScript = GameObject.FindGameObjectWithTag("game").GetComponent<ParkingGame>();
     }
     
     public void Update () 

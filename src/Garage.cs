@@ -12,7 +12,7 @@ public class Garage : MonoBehaviour {
     
     public void Start()
     {
-		gameScript = GameObject.FindGameObjectWithTag("game").GetComponent<ParkingGame>() as ParkingGame;
+		gameScript = GameObject.FindGameObjectWithTag("game").GetComponent<ParkingGame>();
 		// A car garage never also checks the trailer.
 		if(parkCar)
 		parkTrailer = false;

@@ -16,7 +16,7 @@ public class Guide : MonoBehaviour
     
     public void Start()
     {
-	gameScript = GameObject.FindGameObjectWithTag("game").GetComponent<ParkingGame>() as ParkingGame;
+	gameScript = GameObject.FindGameObjectWithTag("game").GetComponent<ParkingGame>();
    
     } 
 

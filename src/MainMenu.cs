@@ -27,7 +27,7 @@ public class MainMenu : MonoBehaviour {
 		//the loaded sound
 		if(!PlayerPrefs.HasKey("GameSound"))
 			PlayerPrefs.SetInt("GameSound", 1);
-		AudioListener.volume = (float)PlayerPrefs.GetInt("GameSound");
+		AudioListener.volume = PlayerPrefs.GetInt("GameSound");
 		
 		if(AudioListener.volume == 1)
 			audioTexture = audioOn;

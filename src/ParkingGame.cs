@@ -67,7 +67,7 @@ public class ParkingGame : MonoBehaviour {
 		if(!PlayerPrefs.HasKey("GameSound"))
 			PlayerPrefs.SetInt("GameSound", 1);
 		// The stored value is only ever 0 or 1, so sound is either fully muted or at full volume.
-		AudioListener.volume = (float)PlayerPrefs.GetInt("GameSound");
+		AudioListener.volume = PlayerPrefs.GetInt("GameSound");
 		
 		if(AudioListener.volume == 1)
 			audioTexture = audioOn;
@@ -90,14 +90,12 @@ public class ParkingGame : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		bool t = true;
-		
 		// For example, timeLeft 125.7 gives min 2 and sec 5.
 		min = (int)(timeLeft / 60);
         sec = (int)(timeLeft % 60);
 		if(runTimer){
 			if(timeLeft >  0)
-                timeLeft -=  1 * Time.deltaTime;
+                timeLeft -= Time.deltaTime;
             else{
 				timeLeft = 0;
 				// OutOfTime clears runTimer, so this branch runs once per timeout.
@@ -109,7 +107,7 @@ public class ParkingGame : MonoBehaviour {
 		// resets and the pending flag is acted on.
 		if(setTimer){
 			if(timer < timerDelay)
-				timer +=  1 * Time.deltaTime;
+				timer += Time.deltaTime;
 			else{
 				timer = 0;
 				if(restartLevel)
@@ -122,10 +120,10 @@ public class ParkingGame : MonoBehaviour {
 		// With a trailer, both the car and the trailer must be parked. NextLevel runs every frame
 		// while this holds, and isAdShown keeps the ad to one call.
 		if(isTrailer){
-			if(carParked == t && trailerParked == t)
+			if(carParked && trailerParked)
 				NextLevel();
 		}else{
-			if(carParked == t)
+			if(carParked)
 				NextLevel();
 		}
 	}

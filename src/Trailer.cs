@@ -9,15 +9,13 @@ public class Trailer : MonoBehaviour
 	
     public void Awake()
     {
-   	 carScript = GameObject.FindGameObjectWithTag("car").GetComponent<Car>() as Car;
+   	 carScript = GameObject.FindGameObjectWithTag("car").GetComponent<Car>();
    	 
     }
     
 	void OnCollisionEnter(Collision col)
     {
-		string t;
-		t = col.gameObject.tag;
-		switch (t)
+		switch (col.gameObject.tag)
 			{
 			case "cone":
 			case "baricade":

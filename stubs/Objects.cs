@@ -33,7 +33,6 @@ namespace UnityEngine
 
 		public Rigidbody rigidbody => GetComponent<Rigidbody>();
 		public Collider collider => GetComponent<Collider>();
-		public Camera camera => GetComponent<Camera>();
 		public GUITexture guiTexture => GetComponent<GUITexture>();
 
 		public T AddComponent<T>() where T : Component
@@ -66,8 +65,6 @@ namespace UnityEngine
 		public GameObject gameObject;
 		public Transform transform => gameObject.transform;
 		public Rigidbody rigidbody => gameObject.rigidbody;
-		public Camera camera => gameObject.camera;
-		public Component GetComponent(Type type) => gameObject.GetComponent(type);
 		public void SendMessage(string methodName) => gameObject.SendMessage(methodName);
 	}
 

@@ -25,10 +25,10 @@ public class CarParkingSpot : MonoBehaviour
 		if(car)
 		{
         colliderBounds = gameObject.collider.bounds;
-        GameObject[] go = GameObject.FindGameObjectsWithTag("carsensor");	
-        foreach(GameObject go1 in go)
+        GameObject[] sensors = GameObject.FindGameObjectsWithTag("carsensor");	
+        foreach(GameObject sensor in sensors)
         {	
-            if(colliderBounds.Contains(go1.transform.position))
+            if(colliderBounds.Contains(sensor.transform.position))
                 hits++;
         
         }

@@ -35,10 +35,10 @@ public class Garage : MonoBehaviour {
 		if(car)
 		{
         colliderBounds = gameObject.collider.bounds;
-        GameObject[] go = GameObject.FindGameObjectsWithTag("carsensor");	
-        foreach(GameObject go1 in go)
+        GameObject[] sensors = GameObject.FindGameObjectsWithTag("carsensor");	
+        foreach(GameObject sensor in sensors)
         {	
-            if(colliderBounds.Contains(go1.transform.position))
+            if(colliderBounds.Contains(sensor.transform.position))
             hits++;
         
         }
@@ -72,10 +72,10 @@ public class Garage : MonoBehaviour {
 		if(trailer)
 		{
         colliderBounds = gameObject.collider.bounds;
-        GameObject[] go = GameObject.FindGameObjectsWithTag("sensor");	
-        foreach(GameObject go1 in go)
+        GameObject[] sensors = GameObject.FindGameObjectsWithTag("sensor");	
+        foreach(GameObject sensor in sensors)
         {	
-            if(colliderBounds.Contains(go1.transform.position))
+            if(colliderBounds.Contains(sensor.transform.position))
             hits++;
         
         }

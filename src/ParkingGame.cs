@@ -79,9 +79,9 @@ public class ParkingGame : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	
-		GameObject g = GameObject.FindGameObjectWithTag("trailer");
+		GameObject trailer = GameObject.FindGameObjectWithTag("trailer");
 		
-		if(g)
+		if(trailer)
 			isTrailer = true;
 		
 		pauseTexture = pauseTextureOn;

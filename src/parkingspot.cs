@@ -28,13 +28,13 @@ public class parkingspot : MonoBehaviour {
 				
 		}
 		
-		GameObject g = GameObject.FindGameObjectWithTag("trailer"); //checks if the level has a trailer to move
+		GameObject trailer = GameObject.FindGameObjectWithTag("trailer"); //checks if the level has a trailer to move
 		
 		// In levels without a trailer, trailerParked is never written here.
-		if(g){
+		if(trailer){
 			if(sensorsParked>= 5){ //if all sensors are in the parking, check the trailer's velocity
 				// Converts m/s to km/h. For example, 0.2 m/s gives 0.72, which is not below 0.5.
-				float speed = (g.rigidbody.velocity.magnitude *3600)/1000;
+				float speed = (trailer.rigidbody.velocity.magnitude *3600)/1000;
 				if(speed>= 0.5f){ //if the trailer has a velocity continue
 					gameScript.trailerParked = false; //trailer is not parked yet.
 				}else{ // else, don't
